@@ -60,8 +60,7 @@ namespace Jalmevo.TTC.DocEngine
         /// </summary>
         public IList<string> GetAllTemplateHandles()
         {
-            // Listing templates is not available in this provider; any call throws.
-            throw new NotSupportedException();
+            return new List<string>(Array.ConvertAll(GetTemplateFiles(), Path.GetFileName));
         }
         
         /// <summary>
@@ -77,13 +76,18 @@ namespace Jalmevo.TTC.DocEngine
 
         #region Registry for templates
 
-        private string GetTemplateFilePath(string templateHandle)
+        private string[] GetTemplateFiles()
         {
             // A missing forms folder is reported as a template error rather than a file system
             // exception.
             if(!Directory.Exists(TemplateFolder))
                 throw new TemplateException(string.Format("Отсутствует каталог с формами '{0}'", TemplateFolder));
-            var files = Directory.GetFiles(TemplateFolder);
+            return Directory.GetFiles(TemplateFolder);
+        }
+
+        private string GetTemplateFilePath(string templateHandle)
+        {
+            var files = GetTemplateFiles();
             // Case-insensitive suffix match; the first file whose name ends with the handle wins,
             // so a short handle can match a longer name such as "xform.zip" for "form.zip".
             var image = Array.Find(files, file => file.EndsWith(templateHandle, true, System.Globalization.CultureInfo.CurrentCulture));

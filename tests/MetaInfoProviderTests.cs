@@ -11,11 +11,14 @@ namespace Jalmevo.TTC.DocEngine.Tests
     public class MetaInfoProviderTests : IDisposable
     {
         private const string Catalog = "MetaInfoCatalog.xml";
-        private readonly IMetaInfoProvider _provider = new MetaInfoProvider();
-        private readonly string _folder = new MetaInfoProvider().TemplateFolder;
+        private readonly IMetaInfoProvider _provider;
+        private readonly string _folder;
 
         public MetaInfoProviderTests()
         {
+            var provider = new MetaInfoProvider();
+            _provider = provider;
+            _folder = provider.TemplateFolder;
             Assert.EndsWith("TestForms", _folder);
             Directory.CreateDirectory(_folder);
         }

@@ -88,9 +88,10 @@ namespace Jalmevo.TTC.DocEngine
         private string GetTemplateFilePath(string templateHandle)
         {
             var files = GetTemplateFiles();
-            // Case-insensitive suffix match; the first file whose name ends with the handle wins,
-            // so a short handle can match a longer name such as "xform.zip" for "form.zip".
-            var image = Array.Find(files, file => file.EndsWith(templateHandle, true, System.Globalization.CultureInfo.CurrentCulture));
+            // Case-insensitive; the file named exactly as the handle wins over a longer name such
+            // as "xform.zip" for "form.zip", else the first file whose name ends with the handle.
+            var image = Array.Find(files, file => string.Equals(Path.GetFileName(file), templateHandle, StringComparison.CurrentCultureIgnoreCase))
+                ?? Array.Find(files, file => file.EndsWith(templateHandle, true, System.Globalization.CultureInfo.CurrentCulture));
             // No match leaves the result null, reported as a missing template.
             if (string.IsNullOrEmpty(image) || !File.Exists(image))
                 throw new TemplateException(string.Format("Не найден файл шаблона: {0}", templateHandle));

@@ -78,8 +78,6 @@ namespace Jalmevo.TTC.DocEngine
             }
             catch (Exception ex)
             {
-                // A catalog with no MetaInfo elements deserializes with a null array, and the loop
-                // below then throws NullReferenceException rather than this exception.
                 throw new TemplateException("Ошибка при десериализации файла каталога", ex);
             }
 
@@ -88,8 +86,8 @@ namespace Jalmevo.TTC.DocEngine
             //- значение (Content) - valid-тело соответствующего файла метаданных
             ContentList = new Dictionary<string, string>();
             // Entries are processed in catalog order and the first missing or invalid file stops
-            // the load.
-            foreach (var info in metaInfoCatalog.MetaInfo)
+            // the load; a catalog with no MetaInfo elements gives an empty template.
+            foreach (var info in metaInfoCatalog.MetaInfo ?? new MetaInfo[0])
             {
                 // проверяем наличие файла метаданных в архиве
                 if (!archiveFileList.ContainsKey(info.FileName))

@@ -90,12 +90,12 @@ namespace Jalmevo.TTC.DocEngine
             var files = GetTemplateFiles();
             // Case-insensitive; the file named exactly as the handle wins over a longer name such
             // as "xform.zip" for "form.zip", else the first file whose name ends with the handle.
-            var image = Array.Find(files, file => string.Equals(Path.GetFileName(file), templateHandle, StringComparison.CurrentCultureIgnoreCase))
+            var templateFilePath = Array.Find(files, file => string.Equals(Path.GetFileName(file), templateHandle, StringComparison.CurrentCultureIgnoreCase))
                 ?? Array.Find(files, file => file.EndsWith(templateHandle, true, System.Globalization.CultureInfo.CurrentCulture));
             // No match leaves the result null, reported as a missing template.
-            if (string.IsNullOrEmpty(image) || !File.Exists(image))
+            if (string.IsNullOrEmpty(templateFilePath) || !File.Exists(templateFilePath))
                 throw new TemplateException(string.Format("Не найден файл шаблона: {0}", templateHandle));
-            return image;
+            return templateFilePath;
         }
 
         #endregion Registry for templates

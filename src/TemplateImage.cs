@@ -100,7 +100,7 @@ namespace Jalmevo.TTC.DocEngine
                 // проверяем валидность файла метаинформации
                 // без пробелов в начале и конце текста
                 var fileContent = archiveFileList[info.FileName].Trim();
-                var file = new System.Xml.XmlDocument();
+                var file = new XmlDocument();
                 try
                 {
                     // The trimmed text must be well-formed XML; leading whitespace before the
@@ -130,7 +130,7 @@ namespace Jalmevo.TTC.DocEngine
         {
             // Every entry is read as UTF-8 text; binary entries are decoded too and may be
             // garbled.
-            var encoder = System.Text.Encoding.UTF8;
+            var encoding = System.Text.Encoding.UTF8;
             var dictionary = new Dictionary<string, string>();
             using (var sourceImage = new MemoryStream(image))
             using (var zipFile = ZipFile.Read(sourceImage,
@@ -144,7 +144,7 @@ namespace Jalmevo.TTC.DocEngine
                         // before reading.
                         entry.Extract(file);
                         file.Position = 0;
-                        using (var reader = new StreamReader(file, encoder))
+                        using (var reader = new StreamReader(file, encoding))
                         {
                             var fileContent = reader.ReadToEnd();
                             // Add throws if two entries share a name; directory entries are added
